@@ -11,6 +11,7 @@ using Microsoft.Win32;
 
 using Sensors;
 using WMPLib;
+using ScreenOrientation = Sensors.ScreenOrientation;
 
 namespace GyroAlarm
 {
@@ -527,7 +528,7 @@ namespace GyroAlarm
 		{
 			string line="";
 
-			using(StreamReader sr=new StreamReader(psApplicationPath + "\\GSAlarm.ini"))
+			using(StreamReader sr=new StreamReader(Path.Combine(psApplicationPath, "GSAlarm.ini")))
 			{
 				while((line=sr.ReadLine() ) !=null )
 				{
@@ -570,9 +571,9 @@ namespace GyroAlarm
 
 		public void WriteIniFile()
 		{			
-			File.Delete(psApplicationPath + "\\GSAlarm.ini");
+			File.Delete(Path.Combine(psApplicationPath, "GSAlarm.ini"));
 
-			using(StreamWriter sw=new StreamWriter(psApplicationPath + "\\GSAlarm.ini"))
+			using(StreamWriter sw=new StreamWriter(Path.Combine(psApplicationPath, "GSAlarm.ini")))
 			{
 				sw.WriteLine("LockSound: " + sLockSound);
 				sw.WriteLine("AlarmSound: " + sAlarmSound);
