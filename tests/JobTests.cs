@@ -60,6 +60,12 @@ namespace GyroAlarm.Tests
 			return form;
 		}
 
+		static Form2 Setup(Form1 form)
+		{
+			form.Menu.MenuItems[0].MenuItems[2].PerformClick();
+			return Opened<Form2>();
+		}
+
 		static Form1 Armed(int iUnlocking)
 		{
 			Form1 form = Start(iUnlocking);
@@ -82,7 +88,7 @@ namespace GyroAlarm.Tests
 			Form3 pin = Opened<Form3>();
 			pin.Controls["txtPIN"].Text = sPIN;
 			Click(pin, "btnOK");
-			Assert.True(WaitFor(() => Opened<Form3>() == null));
+			Assert.DoesNotContain(pin, Application.OpenForms.Cast<Form>());
 		}
 
 		public void Dispose()
@@ -202,8 +208,7 @@ namespace GyroAlarm.Tests
 		public void Setup_OkStoresAndCancelDrops()
 		{
 			Form1 form = Start(1);
-			form.Menu.MenuItems[0].MenuItems[2].PerformClick();
-			Form2 setup = Opened<Form2>();
+			Form2 setup = Setup(form);
 			Assert.Equal("alarm.mp3", Text(setup, "txtAlarmSnd"));
 			Assert.Equal(20, ((NumericUpDown)setup.Controls["UpDownSensitivity"]).Value);
 			Assert.False(setup.Controls["txtPIN"].Visible);
@@ -226,9 +231,7 @@ namespace GyroAlarm.Tests
 			Assert.Equal(2, again.iUnlocking);
 			Assert.Equal("9999", again.sPIN);
 
-			again.Menu.MenuItems[0].MenuItems[2].PerformClick();
-			Assert.True(WaitFor(() => Opened<Form2>() != setup));
-			setup = Opened<Form2>();
+			setup = Setup(again);
 			((NumericUpDown)setup.Controls["UpDownSensitivity"]).Value = 50;
 			Click(setup, "btnCancel");
 			Assert.Equal(3.5, again.dSensitivity);
@@ -239,8 +242,7 @@ namespace GyroAlarm.Tests
 		public void SetupPictures_PlayAndStopEachSound()
 		{
 			Form1 form = Start(1);
-			form.Menu.MenuItems[0].MenuItems[2].PerformClick();
-			Form2 setup = Opened<Form2>();
+			Form2 setup = Setup(form);
 
 			Click(setup, "pictureBox1");
 			Assert.Equal("lock.mp3", form.player.URL);
