@@ -48,6 +48,7 @@ namespace GyroAlarm
 			base.Dispose( disposing );
 		}
 
+		#region Windows Form Designer generated code
 		private void InitializeComponent()
 		{
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form2));
@@ -333,7 +334,7 @@ namespace GyroAlarm
             this.ResumeLayout(false);
 
         }
-		#region
+		#endregion
 
 		public Form2()
 		{
@@ -410,8 +411,6 @@ namespace GyroAlarm
 			this.UpDownDelay.Minimum = 0;
 			this.UpDownDelay.Maximum = 999;
 		}
-
-		#endregion
 
 		private void Form2_Load(object sender, System.EventArgs e)
 		{
