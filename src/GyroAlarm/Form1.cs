@@ -24,9 +24,9 @@ namespace GyroAlarm
 		private System.Windows.Forms.Button btnAlarmActive;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Button button1;
-		private System.Windows.Forms.Timer myTimer;
-		private System.Windows.Forms.Timer myTimer2;
-		private System.Windows.Forms.Timer myTimer3;
+		private System.Windows.Forms.Timer myCheckDeviationTimer;
+		private System.Windows.Forms.Timer myAlarmDelayTimer;
+		private System.Windows.Forms.Timer myCountdownTimer;
 		private System.Windows.Forms.Timer myStopAlarmTimer;
 		private System.Windows.Forms.Timer ColorChangeTimer;
 		private System.Windows.Forms.Timer myCheckPlayStateTimer;
@@ -92,9 +92,9 @@ namespace GyroAlarm
 			this.btnAlarmActive = new System.Windows.Forms.Button();
 			this.label1 = new System.Windows.Forms.Label();
 			this.button1 = new System.Windows.Forms.Button();
-			this.myTimer = new System.Windows.Forms.Timer();
-			this.myTimer2 = new System.Windows.Forms.Timer();
-			this.myTimer3 = new System.Windows.Forms.Timer();
+			this.myCheckDeviationTimer = new System.Windows.Forms.Timer();
+			this.myAlarmDelayTimer = new System.Windows.Forms.Timer();
+			this.myCountdownTimer = new System.Windows.Forms.Timer();
 			this.myStopAlarmTimer = new System.Windows.Forms.Timer();
 			this.ColorChangeTimer = new System.Windows.Forms.Timer();
 			this.myCheckPlayStateTimer = new System.Windows.Forms.Timer();
@@ -132,21 +132,21 @@ namespace GyroAlarm
 			this.button1.Text = "Arm System";
 			this.button1.Click += new System.EventHandler(this.button1_Click);
 			// 
-			// myTimer
+			// myCheckDeviationTimer
 			// 
-			this.myTimer.Enabled = true;
-			this.myTimer.Interval = 250;
-			this.myTimer.Tick += new System.EventHandler(this.myTimer_Tick);
+			this.myCheckDeviationTimer.Enabled = true;
+			this.myCheckDeviationTimer.Interval = 250;
+			this.myCheckDeviationTimer.Tick += new System.EventHandler(this.myCheckDeviationTimer_Tick);
 			// 
-			// myTimer2
+			// myAlarmDelayTimer
 			// 
-			this.myTimer2.Interval = 3000;
-			this.myTimer2.Tick += new System.EventHandler(this.myTimer2_Tick);
+			this.myAlarmDelayTimer.Interval = 3000;
+			this.myAlarmDelayTimer.Tick += new System.EventHandler(this.myAlarmDelayTimer_Tick);
 			// 
-			// myTimer3
+			// myCountdownTimer
 			// 
-			this.myTimer3.Interval = 1000;
-			this.myTimer3.Tick += new System.EventHandler(this.myTimer3_Tick);
+			this.myCountdownTimer.Interval = 1000;
+			this.myCountdownTimer.Tick += new System.EventHandler(this.myCountdownTimer_Tick);
 			// 
 			// myStopAlarmTimer
 			// 
@@ -208,10 +208,10 @@ namespace GyroAlarm
 			btnAlarmActive.Left=this.Width/2-btnAlarmActive.Width/2;
 			btnAlarmActive.Top=this.Height/2-btnAlarmActive.Height/2;
 
-			myTimer.Enabled=false;
-			myTimer.Interval=iCheckDeviationIntervall;
-			myTimer2.Enabled=false;
-			myTimer3.Enabled=false;
+			myCheckDeviationTimer.Enabled=false;
+			myCheckDeviationTimer.Interval=iCheckDeviationIntervall;
+			myAlarmDelayTimer.Enabled=false;
+			myCountdownTimer.Enabled=false;
 			myStopAlarmTimer.Enabled=false;
 			ColorChangeTimer.Enabled=false;
 			myCheckPlayStateTimer.Enabled=false;
@@ -261,9 +261,9 @@ namespace GyroAlarm
 			btnAlarmActive.Visible=false;
 			label1.Visible=true;
 			label1.Text=AlarmDelay.ToString();
-			myTimer2.Interval=AlarmDelay * 1000;		// Initial delay
-			myTimer2.Enabled=true;
-			myTimer3.Enabled=true;
+			myAlarmDelayTimer.Interval=AlarmDelay * 1000;		// Initial delay
+			myAlarmDelayTimer.Enabled=true;
+			myCountdownTimer.Enabled=true;
 		}
 		
 		private void Form1_Load(object sender, System.EventArgs e)
@@ -272,9 +272,9 @@ namespace GyroAlarm
 
 		protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
 		{
-			myTimer.Enabled=false;
-			myTimer2.Enabled=false;
-			myTimer3.Enabled=false;
+			myCheckDeviationTimer.Enabled=false;
+			myAlarmDelayTimer.Enabled=false;
+			myCountdownTimer.Enabled=false;
 
 			base.OnClosing (e);
 			if (mySensor != null)
@@ -310,7 +310,7 @@ namespace GyroAlarm
 				dZMin=dZValue;
 		}
 
-		private void myTimer_Tick(object sender, System.EventArgs e)
+		private void myCheckDeviationTimer_Tick(object sender, System.EventArgs e)
 		{
 			if (bEnterPin==false)
 			{
@@ -333,13 +333,13 @@ namespace GyroAlarm
 			}
 		}
 
-		private void myTimer2_Tick(object sender, System.EventArgs e)
+		private void myAlarmDelayTimer_Tick(object sender, System.EventArgs e)
 		{
 			player.URL = sLockSound;		// Sound when alarm locked
 			player.settings.volume=iSoundVolume;		
 			player.controls.play();
 			
-			myTimer2.Enabled=false;
+			myAlarmDelayTimer.Enabled=false;
 			label1.Visible=false;			
 			btnAlarmActive.Visible=true;
 	
@@ -367,19 +367,19 @@ namespace GyroAlarm
 				else
 				{
 					bAlarmActive=true;				
-					myTimer.Enabled=true;				
+					myCheckDeviationTimer.Enabled=true;				
 				}
 			}
 			else
 			{
 				bAlarmActive=true;
-				myTimer.Enabled=true;
+				myCheckDeviationTimer.Enabled=true;
 			}
 		
 		}
 
 
-		private void myTimer3_Tick(object sender, System.EventArgs e)
+		private void myCountdownTimer_Tick(object sender, System.EventArgs e)
 		{
 			int iTemp = int.Parse(label1.Text);
 			
@@ -388,7 +388,7 @@ namespace GyroAlarm
 			label1.Text=iTemp.ToString();
 			
 			if (iTemp<=0)
-				myTimer3.Enabled=false;
+				myCountdownTimer.Enabled=false;
 		}
 
 		private void myWrongSideDownTimer_Tick(object sender, System.EventArgs e)
@@ -435,9 +435,9 @@ namespace GyroAlarm
 		{
 			bAlarmActive=false;
 			bAlarmTriggered=true;
-			myTimer.Enabled=false;
-			myTimer2.Enabled=false;
-			myTimer3.Enabled=false;
+			myCheckDeviationTimer.Enabled=false;
+			myAlarmDelayTimer.Enabled=false;
+			myCountdownTimer.Enabled=false;
 			myStopAlarmTimer.Enabled=true;		
 			ColorChangeTimer.Enabled=true;
 			player.URL = sAlarmSound;		// Your alarm sound when phone is moving
@@ -496,9 +496,9 @@ namespace GyroAlarm
 
 		public void OnExit(object sender, EventArgs e)
 		{
-			myTimer.Enabled=false;
-			myTimer2.Enabled=false;
-			myTimer3.Enabled=false;
+			myCheckDeviationTimer.Enabled=false;
+			myAlarmDelayTimer.Enabled=false;
+			myCountdownTimer.Enabled=false;
 			myStopAlarmTimer.Enabled=false;
 			ColorChangeTimer.Enabled=false;
 			
@@ -602,9 +602,9 @@ namespace GyroAlarm
 
 		private void DeactivateAllTimers()
 		{
-			myTimer.Enabled=false;
-			myTimer2.Enabled=false;
-			myTimer3.Enabled=false;
+			myCheckDeviationTimer.Enabled=false;
+			myAlarmDelayTimer.Enabled=false;
+			myCountdownTimer.Enabled=false;
 			myStopAlarmTimer.Enabled=false;
 			ColorChangeTimer.Enabled=false;
 			myWrongSideDownTimer.Enabled=false;
