@@ -350,7 +350,7 @@ namespace GyroAlarm
 
 			if (iUnlocking==1)
 			{
-				if (myOrientation.ToString()== "FaceDown")
+				if (myOrientation==ScreenOrientation.FaceDown)
 				{
 					DeactivateAllTimers();
 					
@@ -393,7 +393,7 @@ namespace GyroAlarm
 
 		private void myWrongSideDownTimer_Tick(object sender, System.EventArgs e)
 		{
-			if (myOrientation.ToString()== "FaceDown")
+			if (myOrientation==ScreenOrientation.FaceDown)
 			{
 				player.controls.play();
 			}
@@ -472,7 +472,7 @@ namespace GyroAlarm
 		{
 			if (iUnlocking==1)	// Ok by turning phone upside down
 			{
-				if (myOrientation.ToString()== "FaceDown")
+				if (myOrientation==ScreenOrientation.FaceDown)
 				{
 					DeactivateAlarm();
 					myStopAlarmTimer.Enabled=false;
